@@ -19,7 +19,7 @@ public class RepelRadial : MonoBehaviour
       Rigidbody m_Rigidbody = col.gameObject.GetComponent<Rigidbody>();
       // The force grows with the distance between centres, for example 0.5 units times 15 gives
       // 7.5.
-      m_Rigidbody.AddForce((this.transform.position - col.gameObject.transform.position) * strength);
+      m_Rigidbody.AddForce((col.gameObject.transform.position - this.transform.position) * strength);
       // The LightOff behaviour resets this flag when the state exits.
       animator.SetBool("LightUp", true);
     }
