@@ -9,7 +9,7 @@ public class Flash_behaviour : MonoBehaviour
   // Start is called before the first frame update
   void Start()
   {
-    the_light = GetComponent<Light>() as Light;
+    the_light = GetComponent<Light>();
   }
 
   // Update is called once per frame
