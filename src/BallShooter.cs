@@ -17,8 +17,7 @@ public class BallShooter : MonoBehaviour
   {
     if (Input.GetKeyDown("space"))
     {
-      GameObject clone;
-      clone = Instantiate(bullet, transform.position, Quaternion.identity);
+      GameObject clone = Instantiate(bullet, transform.position, Quaternion.identity);
       // The push is along world minus Z, and the bullet prefab needs a Rigidbody.
       clone.GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, -1) * force);
     }

@@ -37,11 +37,7 @@ public class BallSpawner : MonoBehaviour
   private GameObject CreateBall()
   {
     // create the ball
-    GameObject ballObj;
     // Each space press adds another ball at the spawner's position, with no limit on the count.
-    ballObj = Instantiate(ball, transform.position, Quaternion.identity);
-
-    return ballObj;
-
+    return Instantiate(ball, transform.position, Quaternion.identity);
   }
 }
